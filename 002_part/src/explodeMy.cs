@@ -1,0 +1,59 @@
+using UnityEngine;
+
+public class explodeMy : MonoBehaviour {
+
+	public GameObject a;
+	public GameObject bss;
+	public GameObject[] tires;
+	public GameObject explosion;
+	public bool onceforall;
+
+	void Start()
+	{
+		onceforall = true;
+	}
+
+	void Update()
+	{
+		if(a.GetComponent<Rigidbody>()!=null)
+		{
+			explosion.transform.position = a.transform.position;
+		}
+	}
+
+	public void Explode(Collision other)
+	{
+		// The flag is cleared before the tag test, so only the first collision ever counts, and a
+		// first hit from a non-player object uses it up with no effect.
+		if(onceforall == true)
+		{
+			onceforall = false;
+			if(other.gameObject.tag == "player")
+			{
+				explosion.SetActive(true);
+				a.AddComponent<BoxCollider>();
+				a.GetComponent<Collider>().isTrigger = false;
+				a.transform.parent = null;
+				a.AddComponent<Rigidbody>();
+				a.GetComponent<Rigidbody>().useGravity=true;
+				a.GetComponent<Rigidbody>().mass = 1000;
+				// VelocityChange ignores mass, so the 1000 mass does not damp the striker's
+				// velocity applied here.
+				a.GetComponent<Rigidbody>().AddRelativeForce(other.gameObject.GetComponent<Rigidbody>().velocity,ForceMode.VelocityChange);
+				foreach(GameObject obj in tires)
+				{
+					obj.transform.parent = null;
+					obj.AddComponent<Rigidbody>();
+					obj.GetComponent<Rigidbody>().useGravity=true;
+					Random.seed =( int)System.DateTime.Now.Ticks; 
+					// The integer overload excludes its upper bound, giving masses 700 to 799.
+					obj.GetComponent<Rigidbody>().mass=(float)Random.Range(700,800);
+					obj.GetComponent<Rigidbody>().AddRelativeForce(other.gameObject.GetComponent<Rigidbody>().velocity,ForceMode.VelocityChange);
+					obj.AddComponent<WheelCollider>();
+				}
+				a.GetComponent<CarDestroy>().check = true;
+				gameObject.SetActive(false);
+			}
+		}
+	}
+}
