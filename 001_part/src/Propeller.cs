@@ -2,6 +2,8 @@ using UnityEngine;
 
 [System.Serializable]
 public partial class Propeller : MonoBehaviour {
+    public float RotationSpeed;
+
     public Propeller() {
         this.RotationSpeed = 100;
     }

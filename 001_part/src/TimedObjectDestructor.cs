@@ -2,6 +2,9 @@ using UnityEngine;
 
 [System.Serializable]
 public partial class TimedObjectDestructor : MonoBehaviour {
+    public float timeOut;
+    public bool detachChildren;
+
     public TimedObjectDestructor() {
         this.timeOut = 1.0f;
     }
