@@ -15,8 +15,8 @@ public class enemiesCountCheck : MonoBehaviour {
         enemies1 = GameObject.FindGameObjectsWithTag("enemy1");
         enemycount = enemies.Length;
         enemy1count = enemies1.Length;
-        // The surival scene sets both counts to 2000 instead of the tagged totals.
-        if (Application.loadedLevelName == "surival")
+        // The survival scene sets both counts to 2000 instead of the tagged totals.
+        if (Application.loadedLevelName == "survival")
         {
             enemycount = enemy1count = 2000; 
         }

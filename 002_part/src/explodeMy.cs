@@ -21,15 +21,19 @@ public class explodeMy : MonoBehaviour {
 		}
 	}
 
+	void OnCollisionEnter(Collision other)
+	{
+		Explode(other);
+	}
+
 	public void Explode(Collision other)
 	{
-		// The flag is cleared before the tag test, so only the first collision ever counts, and a
-		// first hit from a non-player object uses it up with no effect.
+		// Only the player's hit breaks the prop, once; other collisions leave it ready.
 		if(onceforall == true)
 		{
-			onceforall = false;
 			if(other.gameObject.tag == "player")
 			{
+				onceforall = false;
 				explosion.SetActive(true);
 				a.AddComponent<BoxCollider>();
 				a.GetComponent<Collider>().isTrigger = false;

@@ -131,11 +131,14 @@ public class pointssystem : MonoBehaviour {
 
         timer += Time.deltaTime;
         
-        // timer starts at 0 and only grows, so timerReward is set on the first frames and never
-        // cleared here; it stays true until the end panel consumes it.
+        // The time star is earned only while the level is finished within TimeThisLevel.
         if(timer<=TimeThisLevel)
         {
             timerReward = true;
+        }
+        else
+        {
+            timerReward = false;
         }
          
         if (levelComplete.isComplete || levelFailed.isComplete)
