@@ -23,7 +23,6 @@ namespace UnityEngine
             Vector3 d = target - current;
             return d.magnitude <= maxDistanceDelta ? target : current + d * (maxDistanceDelta / d.magnitude);
         }
-        public override string ToString() => $"({x}, {y}, {z})";
     }
 
     /// <summary>Holds its Euler angles in degrees; identity is no rotation.</summary>
