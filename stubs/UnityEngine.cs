@@ -50,7 +50,11 @@ namespace UnityEngine
 
     public class Object
     {
-        public static Object Instantiate(Object original) => Clone((GameObject)original, ((GameObject)original).transform.position, ((GameObject)original).transform.rotation);
+        public static Object Instantiate(Object original)
+        {
+            var g = (GameObject)original;
+            return Clone(g, g.transform.position, g.transform.rotation);
+        }
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Clone((GameObject)original, position, rotation);
         public static void Destroy(Object obj) { var g = (GameObject)obj; g.transform.parent = null; g.Leave(); }
         public static void DestroyObject(Object obj) => Destroy(obj);
@@ -389,7 +393,7 @@ namespace UnityEngine
         {
             Time.deltaTime = seconds * Time.timeScale;
             Time.time += Time.deltaTime;
-            var all = GameObject.scene.SelectMany(g => g.components).ToList();
+            var all = Resources.FindObjectsOfTypeAll<Component>();
             var behaviours = all.OfType<MonoBehaviour>().ToList();
             bool Active(Component c) => c.gameObject.live && c.gameObject.activeInHierarchy;
             bool On(Behaviour b) => b.enabled && Active(b);
