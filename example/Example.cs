@@ -120,7 +120,7 @@ public static class Example
         p.a = Go("body", car.transform);
         p.a.AddComponent<CarDestroy>();
         p.tires = Enumerable.Range(1, 4).Select(i => Go("tire " + i, car.transform)).ToArray();
-        foreach (var t in p.tires) t.AddComponent<WHEELdESTROY>().a = p.a;
+        foreach (var t in p.tires) t.AddComponent<WHEELDESTROY>().a = p.a;
         p.explosion = Go("explosion", car.transform, false);
         p.smoke = Go("smoke", car.transform, false);
         p.fire = Go("fire", car.transform, false);

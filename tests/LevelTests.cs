@@ -97,16 +97,16 @@ public class LevelTests : Scene
     }
 
     [Fact]
-    public void SlowerCarLosesItsDecrementAndTheFasterTakesHalfTheSlowerSpeed()
+    public void SlowerCarLosesItsDecrementAndHalfTheFasterSpeed()
     {
         Play();
         player.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 5);
         enemies[0].GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 9);
         Hit(player, enemies[0]);
-        Assert.Equal(100 - 25 - 2, Power(player).health);
+        Assert.Equal(100 - 25 - 4, Power(player).health);
         Assert.Equal(100, Power(enemies[0]).health);
         Run(0.1f);
-        Assert.Equal(0.73f, GameObject.Find("BI").GetComponent<Image>().fillAmount, 4);
+        Assert.Equal(0.71f, GameObject.Find("BI").GetComponent<Image>().fillAmount, 4);
     }
 
     [Fact]

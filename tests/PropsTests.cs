@@ -30,7 +30,7 @@ public class PropsTests : Scene
     {
         var body = Go("body");
         var check = body.AddComponent<CarDestroy>();
-        Go("wheel").AddComponent<WHEELdESTROY>().a = body;
+        Go("wheel").AddComponent<WHEELDESTROY>().a = body;
         Run(0.1f);
         check.check = true;
         Run(2.8f);

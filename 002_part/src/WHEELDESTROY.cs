@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class WHEELdESTROY : MonoBehaviour {
+public class WHEELDESTROY : MonoBehaviour {
 
     public float timer;
     public GameObject a;

@@ -44,12 +44,12 @@ public class explodeMy : MonoBehaviour {
 				// VelocityChange ignores mass, so the 1000 mass does not damp the striker's
 				// velocity applied here.
 				a.GetComponent<Rigidbody>().AddRelativeForce(other.gameObject.GetComponent<Rigidbody>().velocity,ForceMode.VelocityChange);
+				Random.seed =( int)System.DateTime.Now.Ticks; 
 				foreach(GameObject obj in tires)
 				{
 					obj.transform.parent = null;
 					obj.AddComponent<Rigidbody>();
 					obj.GetComponent<Rigidbody>().useGravity=true;
-					Random.seed =( int)System.DateTime.Now.Ticks; 
 					// The integer overload excludes its upper bound, giving masses 700 to 799.
 					obj.GetComponent<Rigidbody>().mass=(float)Random.Range(700,800);
 					obj.GetComponent<Rigidbody>().AddRelativeForce(other.gameObject.GetComponent<Rigidbody>().velocity,ForceMode.VelocityChange);

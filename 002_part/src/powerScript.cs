@@ -268,7 +268,7 @@ public class powerScript : MonoBehaviour {
          oncing = true;
      	
      	// Only the slower car of a collision is hurt here by a fixed healthDecreament; the faster
-     	// car instead reduces the other car's health by half its speed, as an integer.
+     	// car instead reduces the other car's health by half its own speed, as an integer.
      	if (other.gameObject.GetComponent<Rigidbody> ().velocity.magnitude > gameObject.GetComponent<Rigidbody> ().velocity.magnitude) {
                 health -= healthDecreament;
      		if (health <= 0) {
@@ -278,7 +278,7 @@ public class powerScript : MonoBehaviour {
      	} else {
      		// Integer division after the cast: a speed of 9.7 gives 9 / 2 = 4 damage. The other
      		// object must have a powerScript, or this throws.
-     		other.gameObject.GetComponent<powerScript> ().health -= (int)other.gameObject.GetComponent<Rigidbody> ().velocity.magnitude / 2 ;
+     		other.gameObject.GetComponent<powerScript> ().health -= (int)gameObject.GetComponent<Rigidbody> ().velocity.magnitude / 2 ;
 
      	}
      }
@@ -304,6 +304,8 @@ public class powerScript : MonoBehaviour {
             a.GetComponent<Rigidbody>().useGravity = true;
             a.GetComponent<Rigidbody>().mass = 1000;
             a.GetComponent<Rigidbody>().AddRelativeForce(other.gameObject.GetComponent<Rigidbody>().velocity, ForceMode.VelocityChange);
+            // Seeded once from the clock, so each tire draws its own mass.
+            UnityEngine.Random.seed = (int)System.DateTime.Now.Ticks;
             foreach (GameObject go in tires)
             {
                 go.AddComponent<BoxCollider>();
@@ -311,10 +313,6 @@ public class powerScript : MonoBehaviour {
                 go.transform.parent = null;
                 go.AddComponent<Rigidbody>();
                 go.GetComponent<Rigidbody>().useGravity = true;
-
-                // Reseeding from the clock inside the loop can repeat a seed within one tick,
-                // giving tires the same mass.
-                UnityEngine.Random.seed = (int)System.DateTime.Now.Ticks;
 
                 go.GetComponent<Rigidbody>().mass = UnityEngine.Random.Range(800, 1000);
                 go.GetComponent<Rigidbody>().AddRelativeForce(other.gameObject.GetComponent<Rigidbody>().velocity, ForceMode.VelocityChange);
