@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Example;
 
-public class PartOneTests : Scene
+public class PropellerAndDestructorTests : Scene
 {
     [Fact]
     public void PropellerSpinsAboutZAtItsRaisedSpeed()
