@@ -18,7 +18,7 @@ public class carselection : MonoBehaviour {
     public bool leftButton;
     public int coins;
 
-    int[] array;
+    int[] owned;
     int[] price;
     public int counter;
 
@@ -71,7 +71,7 @@ public class carselection : MonoBehaviour {
         rightButton = leftButton = false;
         counter = 0;
 
-        array = new int[3];
+        owned = new int[3];
         position = new float[3];
         position[0] = x1;
         position[1] = x2;
@@ -85,9 +85,9 @@ public class carselection : MonoBehaviour {
 
         // Ownership flags: 1 owned, 0 locked. Car 0 is always owned; car1 and car2 read 0 until
         // they are bought.
-        array[0] = 1;
-        array[1] = PlayerPrefs.GetInt("car1");
-        array[2] = PlayerPrefs.GetInt("car2");
+        owned[0] = 1;
+        owned[1] = PlayerPrefs.GetInt("car1");
+        owned[2] = PlayerPrefs.GetInt("car2");
     }
 
 
@@ -137,11 +137,10 @@ public class carselection : MonoBehaviour {
         if (coins >= price[counter])
         {
             coins = coins - price[counter];
-            array[counter] = 1;
+            owned[counter] = 1;
             PlayerPrefs.SetInt("TotalPoints", coins);
             // Gives car1 or car2, the same keys Start reads.
-            string yoyotest = "car" + counter;
-            PlayerPrefs.SetInt(yoyotest, 1);
+            PlayerPrefs.SetInt("car" + counter, 1);
         }
     }
 
@@ -211,7 +210,7 @@ public class carselection : MonoBehaviour {
         GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(rx, ry, 1));
 
         // Ownership decides which button shows; the price box is drawn only for locked cars.
-        if (array[counter] == 1)
+        if (owned[counter] == 1)
         {
             play.SetActive(true);
             play.GetComponent<Button>().interactable = true;
@@ -219,7 +218,7 @@ public class carselection : MonoBehaviour {
             buy.GetComponent<Button>().interactable = false;
         }
 
-        if (array[counter] == 0)
+        if (owned[counter] == 0)
         {
             buy.SetActive(true);
             buy.GetComponent<Button>().interactable = true;
