@@ -37,11 +37,11 @@ public class EnemyScreenUI : MonoBehaviour {
     void Update()
     {
         // Float division keeps the ratio fractional; a zero healtMax yields infinity or NaN.
-        healthSlider.value = (float)enemyScript.health / (float)enemyScript.healtMax;
+        healthSlider.value = (float)enemyScript.health / enemyScript.healtMax;
         // Lifted by healthPanelOffset world units above the pivot before projecting.
         Vector3 newVec = new Vector3(transform.position.x, transform.position.y + healthPanelOffset, transform.position.z);
         Vector3 healthPanelPosition = Camera.main.WorldToScreenPoint(newVec);
-        healthPanel.transform.position = new Vector3(healthPanelPosition.x, healthPanelPosition.y, healthPanelPosition.z);
+        healthPanel.transform.position = healthPanelPosition;
         float dist = (newVec - Camera.main.transform.position).magnitude;
         depthUIScript.depth = -dist;
         // isVisible is true if any camera renders it, not only Camera.main.

@@ -51,7 +51,7 @@ public class explodeMy : MonoBehaviour {
 					obj.AddComponent<Rigidbody>();
 					obj.GetComponent<Rigidbody>().useGravity=true;
 					// The integer overload excludes its upper bound, giving masses 700 to 799.
-					obj.GetComponent<Rigidbody>().mass=(float)Random.Range(700,800);
+					obj.GetComponent<Rigidbody>().mass=Random.Range(700,800);
 					obj.GetComponent<Rigidbody>().AddRelativeForce(other.gameObject.GetComponent<Rigidbody>().velocity,ForceMode.VelocityChange);
 					obj.AddComponent<WheelCollider>();
 				}

@@ -50,7 +50,7 @@ public class pointssystem : MonoBehaviour {
         timerReward = false;
         MiddleStar.SetActive(false);
         timer = 0f;
-        canv = (GameObject.Find("Canvas"));
+        canv = GameObject.Find("Canvas");
         once = true;
         // Static point fields persist across scene loads, so they are zeroed here before any car
         // can add to carPoint this level.

@@ -255,8 +255,6 @@ public class powerScript : MonoBehaviour {
         wheel8.GetComponent<MeshRenderer>().enabled = false;
 
 		isdead = false; 
-		// The health bar divides by the literal 100, so healtMax and this value must stay 100 for
-		// the bar to fill correctly.
 		health = healtMax = 100;
 		
 	}
@@ -330,7 +328,7 @@ public class powerScript : MonoBehaviour {
 		
 
 		// Each car writes to a shared image found by name, so all enemies drive the same "HI" bar.
-		healthBack.GetComponent<Image>().fillAmount = (float)health/(float)100;
+		healthBack.GetComponent<Image>().fillAmount = (float)health/healtMax;
 
         if (a.GetComponent<Rigidbody>() != null)
         {
